@@ -35,7 +35,7 @@ public class En_Ch4_6 : MonoBehaviour {
 		}
 		// Both lines take a y scale of 100 times the top circle's height so they span the gap.
 		lineTKSA.scale = new Vector3(lineTKSA.scale.x, 100 * circleT.transform.localPosition.y, 1);
-		lineTKSB.scale = new Vector3(lineTKSA.scale.x, 100 * circleT.transform.localPosition.y, 1);
+		lineTKSB.scale = new Vector3(lineTKSB.scale.x, 100 * circleT.transform.localPosition.y, 1);
 	}
 	
 	// Update is called once per frame
