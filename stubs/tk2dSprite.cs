@@ -24,10 +24,11 @@ public class tk2dSprite : MonoBehaviour {
 	}
 
 	public void SetSprite (string spriteName) {
-		if (GetSpriteIdByName(spriteName) < 0) {
+		int id = GetSpriteIdByName(spriteName);
+		if (id < 0) {
 			Debug.Log("tk2dSprite " + name + ": no sprite named " + spriteName);
 			return;
 		}
-		spriteId = GetSpriteIdByName(spriteName);
+		spriteId = id;
 	}
 }
