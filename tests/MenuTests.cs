@@ -17,6 +17,10 @@ public class MenuTests {
 		Assert.Equal("MenuBGM", Music.clip.name);
 		Assert.Equal(1f, Game.Named("Button_Sound").Sprite().color.a);
 		Assert.Single(Regex.Matches(Game.log.ToString(), "Ad banner shown"));
+		// The chapter screen's clip is the same one, so it goes on without a restart.
+		Game.Tap("Button_Start");
+		Assert.Equal("SelectChapter", Application.loadedLevelName);
+		Assert.Single(Regex.Matches(Game.log.ToString(), "Music plays"));
 
 		Game.Open("IntroScene");
 		Assert.False(Music.isPlaying);
