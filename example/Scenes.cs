@@ -35,11 +35,11 @@ public static class Scenes {
 		m.bgm = menuBgm;
 		m.CsEffectS = Opening(false);
 		m.CsEffectE = Closing();
-		Button("Button_Start", null, 0f, 150f);
-		Button("Button_Credit", null, 0f, 20f);
-		Button("Button_GC", null, -200f, -300f);
-		Button("Button_Sound", null, 0f, -300f);
-		Button("Button_Exit", null, 200f, -300f);
+		Button("Button_Start", 0f, 150f);
+		Button("Button_Credit", 0f, 20f);
+		Button("Button_GC", -200f, -300f);
+		Button("Button_Sound", 0f, -300f);
+		Button("Button_Exit", 200f, -300f);
 		Mascot(0);
 	}
 
@@ -49,9 +49,9 @@ public static class Scenes {
 		m.CsEffectS = Opening(false);
 		m.CsEffectE = Closing();
 		for (int i = 1; i <= 4; i++) {
-			Button("Stage", null, i % 2 == 1 ? -120f : 120f, i <= 2 ? 150f : -50f).AddComponent<ChapterButton>().ChapterNum = i;
+			Button("Stage", i % 2 == 1 ? -120f : 120f, i <= 2 ? 150f : -50f).AddComponent<ChapterButton>().ChapterNum = i;
 		}
-		Button("Button_Back", null, -250f, 400f);
+		Button("Button_Back", -250f, 400f);
 		Mascot(2);
 	}
 
@@ -60,9 +60,9 @@ public static class Scenes {
 		m.bgm = menuBgm;
 		m.CsEffectS = Opening(false);
 		m.CsEffectE = Closing();
-		m.world = Button("Button_World", null, 0f, 300f, "Button_World1", "Button_World2", "Button_World3", "Button_World4");
+		m.world = Button("Button_World", 0f, 300f, "Button_World1", "Button_World2", "Button_World3", "Button_World4");
 		for (int i = 1; i <= 10; i++) {
-			GameObject b = Button("Button_Stage", null, -240f + 120f * ((i - 1) % 5), 100f - 150f * ((i - 1) / 5));
+			GameObject b = Button("Button_Stage", -240f + 120f * ((i - 1) % 5), 100f - 150f * ((i - 1) / 5));
 			Sprite("Num1", b.transform, 0f, 0f);
 			if (i >= 10) {
 				Sprite("Num2", b.transform, 15f, 0f);
@@ -75,7 +75,7 @@ public static class Scenes {
 				s.stars[k].SetActive(false);
 			}
 		}
-		Button("Button_Back", null, -250f, 400f);
+		Button("Button_Back", -250f, 400f);
 		Mascot(3);
 	}
 
@@ -84,7 +84,7 @@ public static class Scenes {
 		m.bgm = creditBgm;
 		m.CsEffectS = Opening(false);
 		m.CsEffectE = Closing();
-		Button("Button_Back", null, -250f, 400f);
+		Button("Button_Back", -250f, 400f);
 		Mascot(1);
 	}
 
@@ -142,8 +142,8 @@ public static class Scenes {
 		return go;
 	}
 
-	static GameObject Button (string name, Transform parent, float x, float y, params string[] sprites) {
-		GameObject go = Sprite(name, parent, x, y, sprites);
+	static GameObject Button (string name, float x, float y, params string[] sprites) {
+		GameObject go = Sprite(name, null, x, y, sprites);
 		go.AddComponent<CircleCollider2D>().radius = 50f;
 		return go;
 	}
