@@ -62,9 +62,8 @@ public class IntroManager : MonoBehaviour {
 					if (down) {
 						down = false;
 						hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-						// Compares against the hit itself rather than its collider's object, so
-						// keep it in step with the Moved check.
-						if (hit && ClickedObject == hit) {
+						// Only a press that started on the same object, as the Moved check keeps it.
+						if (hit && ClickedObject == hit.collider.gameObject) {
 							string TargetName = hit.collider.gameObject.name;
 							if (TargetName == "Button_Start") {
 								ClickedObject.GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 1f);
@@ -95,10 +94,10 @@ public class IntroManager : MonoBehaviour {
 						}
 					}
 				} else if (Input.GetTouch(0).phase == TouchPhase.Began) {
-					down = true;
 					hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 					if (hit) {
 						ClickedObject = hit.collider.gameObject;
+						down = true;
 						string TargetName = hit.collider.gameObject.name;
 						// Only buttons that change scene are dimmed while pressed; GC and Sound
 						// keep their look.

@@ -48,7 +48,7 @@ public class SelectChapterManager : MonoBehaviour {
 						hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 						// Same tap check as the intro screen: the press must start and end on one
 						// object.
-						if (hit && ClickedObject == hit) {
+						if (hit && ClickedObject == hit.collider.gameObject) {
 							if (hit.collider.gameObject.name == "Stage") {
 								ClickedObject.GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 1f);
 								// The chapter number is saved first so the stage screen and its
@@ -66,10 +66,10 @@ public class SelectChapterManager : MonoBehaviour {
 						}
 					}
 				} else if (Input.GetTouch(0).phase == TouchPhase.Began) {
-					down = true;
 					hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 					if (hit) {
 						ClickedObject = hit.collider.gameObject;
+						down = true;
 						if (hit.collider.gameObject.name == "Stage") {
 							ClickedObject.GetComponent<tk2dSprite>().color = new Color (0.5f, 0.5f, 0.5f, 1f);
 						}

@@ -41,6 +41,18 @@ static class Game {
 		EngineHost.Run(120);
 	}
 
+	// A press from one screen point to another, moving over empty space between if asked.
+	public static void Press (Vector3 from, Vector3 to, bool moved) {
+		EngineHost.Touch(TouchPhase.Began, from.x, from.y);
+		EngineHost.Frame();
+		if (moved) {
+			EngineHost.Touch(TouchPhase.Moved, 620f, 20f);
+			EngineHost.Frame();
+		}
+		EngineHost.Touch(TouchPhase.Ended, to.x, to.y);
+		EngineHost.Run(60);
+	}
+
 	// An object with a sprite, placed as a scene places it.
 	public static GameObject Put (string name, Transform parent = null, float x = 0f, float y = 0f) {
 		GameObject go = new GameObject(name);

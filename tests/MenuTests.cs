@@ -34,6 +34,12 @@ public class MenuTests {
 		// Refused while the opening transition runs.
 		Game.Tap("Button_Start");
 		Assert.Equal("IntroScene", Application.loadedLevelName);
+		// A press that starts on empty space, or on another button, is no tap on Start.
+		Vector3 start = Game.Screen(Game.Named("Button_Start"));
+		Game.Press(new Vector3(620f, 20f, 0f), start, true);
+		Game.Press(Game.Screen(Game.Named("Button_GC")), start, false);
+		Assert.DoesNotContain("Exception", Game.log.ToString());
+		Assert.Equal("IntroScene", Application.loadedLevelName);
 		Game.Tap("Button_Start");
 		Assert.Equal("SelectChapter", Application.loadedLevelName);
 	}
@@ -90,6 +96,11 @@ public class MenuTests {
 		Game.Open("SelectChapter");
 		GameObject third = Game.Named("Stage", 2);
 		Vector3 p = Game.Screen(third);
+		// A press that starts on empty space, or on another chapter, is no tap on this one.
+		Game.Press(new Vector3(620f, 20f, 0f), p, true);
+		Game.Press(Game.Screen(Game.Named("Stage", 0)), p, false);
+		Assert.DoesNotContain("Exception", Game.log.ToString());
+		Assert.Equal("SelectChapter", Application.loadedLevelName);
 		EngineHost.Touch(TouchPhase.Began, p.x, p.y);
 		EngineHost.Frame();
 		Assert.Equal(0.5f, third.Sprite().color.r);
