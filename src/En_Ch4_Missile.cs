@@ -19,7 +19,7 @@ public class En_Ch4_Missile : MonoBehaviour {
 	void Update () {
 		mTransform.position += new Vector3(speedX, speedY, 0);
 		
-		// Only x is tested. A missile with speedX 0 is compared against -limitX.
+		// x is tested against limitX; a missile with speedX 0 is compared against -limitX.
 		if(speedX > 0) {
 			if(mTransform.position.x >= limitX) {
 				gameObject.SetActive(false);
@@ -28,6 +28,11 @@ public class En_Ch4_Missile : MonoBehaviour {
 			if(mTransform.position.x <= -limitX) {
 				gameObject.SetActive(false);
 			}
+		}
+		// One fired along y from a turned emitter hides once it leaves the top or bottom of the screen.
+		float screenY = Camera.main.WorldToScreenPoint(mTransform.position).y;
+		if((speedY > 0 && screenY > Screen.height) || (speedY < 0 && screenY < 0)) {
+			gameObject.SetActive(false);
 		}
 	}
 	

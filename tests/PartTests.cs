@@ -8,6 +8,7 @@ public class PartTests {
 	}
 
 	static En_Ch4_MissileManager Missiles (int[] missileLimit) {
+		new GameObject("Main Camera").AddComponent<Camera>();
 		GameObject prefab = Game.Put("En_Ch4_Missile");
 		prefab.AddComponent<En_Ch4_Missile>();
 		En_Ch4_MissileManager mm = new GameObject("MissileManager").AddComponent<En_Ch4_MissileManager>();
@@ -66,6 +67,9 @@ public class PartTests {
 		Assert.Equal(6, Flying(mm));
 		EngineHost.Run(10);
 		Assert.Equal(6, Flying(mm));
+		// Moving along y, they hide once they leave the top or bottom of the screen.
+		EngineHost.Run(80);
+		Assert.All(mm.missile.Where(m => m.activeInHierarchy), m => Assert.InRange(m.transform.position.y, -485f, 485f));
 	}
 
 	[Fact]

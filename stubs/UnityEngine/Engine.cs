@@ -219,7 +219,11 @@ namespace UnityEngine {
 		}
 	}
 
-	// A 640x960 screen, one world unit a pixel, the screen's centre at the camera.
+	public static class Screen {
+		public static int height { get { return 960; } }
+	}
+
+	// The 640x960 screen, one world unit a pixel, the screen's centre at the camera.
 	public class Camera : Behaviour {
 		const float HalfWidth = 320f;
 		const float HalfHeight = 480f;
