@@ -70,7 +70,7 @@ public class En_Ch4_7 : MonoBehaviour {
 					tksL.scale = new Vector3(Width, tksL.scale.y, 1);
 					Effect.SetActive(true);
 					isAni = false;
-					acc = 0;
+					speed = 0;
 				}
 			}
 		}
