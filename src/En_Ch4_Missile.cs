@@ -5,6 +5,7 @@ using UnityEngine;
 /// </summary>
 public class En_Ch4_Missile : MonoBehaviour {
 	private Transform mTransform;
+	private Camera mCamera;
 	private int limitX;
 	public float speedX;
 	public float speedY;
@@ -12,6 +13,7 @@ public class En_Ch4_Missile : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		mTransform = transform;
+		mCamera = Camera.main;
 		gameObject.SetActive(false);
 	}
 	
@@ -30,7 +32,7 @@ public class En_Ch4_Missile : MonoBehaviour {
 			}
 		}
 		// One fired along y from a turned emitter hides once it leaves the top or bottom of the screen.
-		float screenY = Camera.main.WorldToScreenPoint(mTransform.position).y;
+		float screenY = mCamera.WorldToScreenPoint(mTransform.position).y;
 		if((speedY > 0 && screenY > Screen.height) || (speedY < 0 && screenY < 0)) {
 			gameObject.SetActive(false);
 		}

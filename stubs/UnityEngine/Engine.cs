@@ -220,13 +220,14 @@ namespace UnityEngine {
 	}
 
 	public static class Screen {
-		public static int height { get { return 960; } }
+		public const int width = 640;
+		public const int height = 960;
 	}
 
-	// The 640x960 screen, one world unit a pixel, the screen's centre at the camera.
+	// One world unit a pixel, the screen's centre at the camera.
 	public class Camera : Behaviour {
-		const float HalfWidth = 320f;
-		const float HalfHeight = 480f;
+		const float HalfWidth = Screen.width / 2f;
+		const float HalfHeight = Screen.height / 2f;
 
 		public static Camera main {
 			get {
