@@ -14,7 +14,7 @@ public class CSEffectE : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		tks = this.GetComponent<tk2dSprite>() as tk2dSprite;
+		tks = this.GetComponent<tk2dSprite>();
 		mTransform = transform;
 		stand = 10000;
 		rate = stand/30;

@@ -13,7 +13,7 @@ public class CSEffectS : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		tks = this.GetComponent<tk2dSprite>() as tk2dSprite;
+		tks = this.GetComponent<tk2dSprite>();
 		mTransform = transform;
 		rate = tks.scale.x/30;
 		degree = 12;

@@ -22,7 +22,7 @@ public class En_Ch4_4 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		mm = GameObject.Find("MissileManager").GetComponent<En_Ch4_MissileManager>() as En_Ch4_MissileManager;
+		mm = GameObject.Find("MissileManager").GetComponent<En_Ch4_MissileManager>();
 		mTransform = transform;
 	}
 

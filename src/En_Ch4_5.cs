@@ -27,8 +27,8 @@ public class En_Ch4_5 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		mm = GameObject.Find("MissileManager").GetComponent<En_Ch4_MissileManager>() as En_Ch4_MissileManager;
-		lineTKS = line.GetComponent<tk2dSprite>() as tk2dSprite;
+		mm = GameObject.Find("MissileManager").GetComponent<En_Ch4_MissileManager>();
+		lineTKS = line.GetComponent<tk2dSprite>();
 		mTransform = transform;
 		
 		// Turns the missile velocity by the emitter's z rotation. mSpeedY starts at 0, so with z =

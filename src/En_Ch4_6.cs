@@ -23,8 +23,8 @@ public class En_Ch4_6 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		lineTKSA = lineA.GetComponent<tk2dSprite>() as tk2dSprite;
-		lineTKSB = lineB.GetComponent<tk2dSprite>() as tk2dSprite;
+		lineTKSA = lineA.GetComponent<tk2dSprite>();
+		lineTKSB = lineB.GetComponent<tk2dSprite>();
 
 		if(isOpen) {
 			circleT.transform.localPosition = new Vector3(0, limitY, -5);

@@ -31,13 +31,13 @@ public class En_Ch4_7 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		tks = this.GetComponent<tk2dSprite>() as tk2dSprite;
+		tks = this.GetComponent<tk2dSprite>();
 		
-		tksL = Laser.GetComponent<tk2dSprite>() as tk2dSprite;
-		tksE = Effect.GetComponent<tk2dSprite>() as tk2dSprite;
+		tksL = Laser.GetComponent<tk2dSprite>();
+		tksE = Effect.GetComponent<tk2dSprite>();
 		
-		tksE1 = E1.GetComponent<tk2dSprite>() as tk2dSprite;
-		tksE2 = E2.GetComponent<tk2dSprite>() as tk2dSprite;
+		tksE1 = E1.GetComponent<tk2dSprite>();
+		tksE2 = E2.GetComponent<tk2dSprite>();
 		
 		// The laser's width in the scene is taken as its full length.
 		Width = tksL.scale.x;

@@ -10,7 +10,7 @@ public class En_Ch4_7_Effect : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		tks = GetComponent<tk2dSprite>() as tk2dSprite;
+		tks = GetComponent<tk2dSprite>();
 	}
 	
 	// Update is called once per frame
