@@ -3,7 +3,7 @@ using UnityEngine;
 public class En_Ch1_6 : MonoBehaviour {
 
 	//이동 관련
-	private Transform mTranform; //객체 제어
+	private Transform mTransform; //객체 제어
 	
 	//회전 관련
 	private float angle;
@@ -14,7 +14,7 @@ public class En_Ch1_6 : MonoBehaviour {
 	public int Loop;
 	
 	void Start () {
-		mTranform = transform;
+		mTransform = transform;
 	}
 	
 	// Update is called once per frame
@@ -23,8 +23,8 @@ public class En_Ch1_6 : MonoBehaviour {
 		{
 			// The step follows a sine, so the object swings back and forth instead of spinning;
 			// reverse mirrors the swing.
-			if (reverse) mTranform.Rotate(0, 0, -angSpeed * Mathf.Sin(angle));
-			else mTranform.Rotate(0, 0, angSpeed * Mathf.Sin(angle));
+			if (reverse) mTransform.Rotate(0, 0, -angSpeed * Mathf.Sin(angle));
+			else mTransform.Rotate(0, 0, angSpeed * Mathf.Sin(angle));
 			
 			angle += rotSpeed;
 		}
