@@ -31,19 +31,19 @@ public class En_Ch4_4 : MonoBehaviour {
 		if(Loop >= 0) {
 			if(!isWait) {
 				if(mCount == 0) {
-					mm.LauncingMissile(new Vector3(mTransform.position.x, mTransform.position.y, -3), limitX, speedX, speedY);
+					mm.LaunchingMissile(new Vector3(mTransform.position.x, mTransform.position.y, -3), limitX, speedX, speedY);
 					next = Loop + LCT;
 					mCount += 1;	
 				} else {
 					if(Loop == next) {
 						// The last shot of a burst starts the rest period and resets Loop.
 						if(mCount >= shotCount-1) {
-							mm.LauncingMissile(new Vector3(mTransform.position.x, mTransform.position.y, -3), limitX, speedX, speedY);
+							mm.LaunchingMissile(new Vector3(mTransform.position.x, mTransform.position.y, -3), limitX, speedX, speedY);
 							isWait = true;
 							next = GCT;
 							Loop = 0;
 						} else {
-							mm.LauncingMissile(new Vector3(mTransform.position.x, mTransform.position.y, -3), limitX, speedX, speedY);
+							mm.LaunchingMissile(new Vector3(mTransform.position.x, mTransform.position.y, -3), limitX, speedX, speedY);
 							next = Loop + LCT;
 							mCount += 1;
 						}

@@ -89,8 +89,8 @@ public class En_Ch4_5 : MonoBehaviour {
 					// Fires at Loop 1, LCT+1, 2·LCT+1 and so on while waiting open. LCT must not
 					// be 0, because modulo by zero throws.
 					if(isOpen && Loop%LCT == 1) {
-						mm.LauncingMissile(new Vector3(mTransform.position.x, mTransform.position.y, -3), 350, mSpeedX, -mSpeedY);
-						mm.LauncingMissile(new Vector3(mTransform.position.x, mTransform.position.y, -3), 350, -mSpeedX, mSpeedY);
+						mm.LaunchingMissile(new Vector3(mTransform.position.x, mTransform.position.y, -3), 350, mSpeedX, -mSpeedY);
+						mm.LaunchingMissile(new Vector3(mTransform.position.x, mTransform.position.y, -3), 350, -mSpeedX, mSpeedY);
 					}
 				}
 			}

@@ -22,7 +22,7 @@ public class En_Ch4_MissileManager : MonoBehaviour {
 		}
 	}
 
-	public void LauncingMissile(Vector3 misVec, int _limitX, float _speedX, float _speedY) {
+	public void LaunchingMissile(Vector3 misVec, int _limitX, float _speedX, float _speedY) {
 		// Takes the first inactive copy. When all copies are busy, the shot is dropped and only a
 		// log line is written.
 		for(int a=0; a<misCount; a++) {
