@@ -1,5 +1,5 @@
 // The engine's part: builds each scene's objects by name, as the engine loads them from the scene files.
-// Each scene holds just the objects that the scripts look up or that their jobs need.
+// Each scene holds just the objects that the scripts look up or act on.
 using UnityEngine;
 
 public static class Scenes {
